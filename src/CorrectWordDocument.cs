@@ -16,7 +16,18 @@ namespace CorrectWordDocument
             if (args.Length > 0) strDocument = args[0];
             else strDocument = "test4.doc";
             SpellChecker stcSpellChecker = new SpellChecker(strDocument);
-            stcSpellChecker.CheckDocument();
+            try
+            {
+                stcSpellChecker.CheckDocument();
+            }
+            finally
+            {
+                // The finalizer saves the copy and quits Word: run it now, while this thread
+                // waits, instead of leaving it to process shutdown.
+                stcSpellChecker = null;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
         }
     }
 
@@ -58,12 +69,22 @@ namespace CorrectWordDocument
             // Process.
             object objMissing = System.Type.Missing;
             object ReadOnly = false;
-            m_document = m_application.Documents.Open(
-                ref objWordFile, ref objMissing, ref objMissing,
-                ref objMissing, ref objMissing, ref objMissing,
-                ref objMissing, ref objMissing, ref objMissing,
-                ref objMissing, ref objMissing, ref ReadOnly,
-                ref objMissing, ref objMissing, ref objMissing);
+            try
+            {
+                m_document = m_application.Documents.Open(
+                    ref objWordFile, ref objMissing, ref objMissing,
+                    ref objMissing, ref objMissing, ref objMissing,
+                    ref objMissing, ref objMissing, ref objMissing,
+                    ref objMissing, ref objMissing, ref ReadOnly,
+                    ref objMissing, ref objMissing, ref objMissing);
+            }
+            catch
+            {
+                // With no document there is nothing for the finalizer to save: quit Word now.
+                m_application.Quit(ref objFalse, ref objMissing, ref objMissing);
+                GC.SuppressFinalize(this);
+                throw;
+            }
             ((Word._Document)m_document).Activate();
         }
 
@@ -114,17 +135,16 @@ namespace CorrectWordDocument
                 if (strSuggest != null)
                     Console.WriteLine("Correction: " + rng.Text + " - " + strSuggest);
 
-                // The trailing space replaces the one the range may have held, so words stay
-                // separated after the swap.
+                // The spaces the range held after the word are kept after the suggestion.
                 if (strSuggest != null)
-                    rng.Text = strSuggest + " ";
+                    rng.Text = strSuggest + rng.Text.Substring(rng.Text.TrimEnd().Length);
 
                 sentenceCount++;
             }
         }
         /// <summary>
-        /// Saving and quitting Word happen only when the finalizer runs, here at process shutdown,
-        /// so the corrected copy is written only then.
+        /// Saving and quitting Word happen only when the finalizer runs, which Main brings about
+        /// once the document is checked.
         /// </summary>
         ~SpellChecker()
         {
@@ -135,13 +155,14 @@ namespace CorrectWordDocument
             string sDocumentNameNew;
 
             int iIndex;
-            // Only the part before the first "." is kept, so a name with no dot gives -1 and
-            // Substring throws; for "a.b.doc" the base is "a".
+            // Only the part before the first "." is kept, the whole name when it has no dot;
+            // for "a.b.doc" the base is "a".
             iIndex = m_strDocumentName.IndexOf(".");
+            if (iIndex < 0) iIndex = m_strDocumentName.Length;
             sDocumentName = m_strDocumentName.Substring(0, iIndex);
-            // Replace swaps every occurrence of the base, so "report.doc" gives "report_new.doc"
-            // in the working directory.
-            sDocumentNameNew = System.IO.Directory.GetCurrentDirectory() + "\\" + m_strDocumentName.Replace(sDocumentName, sDocumentName + "_new");
+            // "_new" follows the base, so "report.doc" gives "report_new.doc" in the working
+            // directory.
+            sDocumentNameNew = System.IO.Directory.GetCurrentDirectory() + "\\" + sDocumentName + "_new" + m_strDocumentName.Substring(iIndex);
 
             try
             {
@@ -158,7 +179,11 @@ namespace CorrectWordDocument
                     ref objMissing, ref objMissing, ref objMissing,
                     ref objMissing);
             }
-            catch { }
+            catch (Exception objException)
+            {
+                Console.Error.WriteLine("Saving failed: " + objException.Message);
+                Environment.ExitCode = 1;
+            }
 
             // The corrections exist only in the "_new" copy; the opened file is closed without
             // saving them.

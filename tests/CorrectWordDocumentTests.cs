@@ -6,8 +6,8 @@ namespace CorrectWordDocument.Tests
 {
     public class CorrectWordDocumentTests
     {
-        private const string m_strText = "This sentense has a mispelled word.\nThe brown fox xqzvbw jumps.\n";
-        private const string m_strCorrected = "This sentence has a misspelled word.\nThe brown fox xqzvbw jumps.\n";
+        private const string m_strText = "This sentense has a mispelled word.\nThe brown fox xqzvbw jumps.\nIt sent a mesage.\n";
+        private const string m_strCorrected = "This sentence has a misspelled word.\nThe brown fox xqzvbw jumps.\nIt sent a message.\n";
 
         // Runs the built program with mono in a fresh folder holding strDocument, as a user does.
         private static string Run(string strDocument, string strArgs, out string strFolder)
@@ -36,7 +36,7 @@ namespace CorrectWordDocument.Tests
             string strFolder;
             string strOutput = Run("letter.doc", "letter.doc", out strFolder);
 
-            Assert.Equal("Correction: sentense  - sentence\nCorrection: mispelled  - misspelled\n", strOutput);
+            Assert.Equal("Correction: sentense  - sentence\nCorrection: mispelled  - misspelled\nCorrection: mesage - message\n", strOutput);
             Assert.Equal(m_strCorrected, File.ReadAllText(Path.Combine(strFolder, "letter_new.doc")));
             Assert.Equal(m_strText, File.ReadAllText(Path.Combine(strFolder, "letter.doc")));
         }
