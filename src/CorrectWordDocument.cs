@@ -50,7 +50,7 @@ namespace CorrectWordDocument
             // Objects.
             object objWordCurDir = System.IO.Directory.GetCurrentDirectory();
 
-            m_strDocumentName = (string)strDocumentName;
+            m_strDocumentName = strDocumentName;
             // The document path is always built from the working directory, so the argument must
             // be a name relative to it.
             object objWordFile = objWordCurDir + "\\" + strDocumentName;
