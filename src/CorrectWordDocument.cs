@@ -55,8 +55,6 @@ namespace CorrectWordDocument
             // be a name relative to it.
             object objWordFile = objWordCurDir + "\\" + strDocumentName;
             object objFalse = false;
-            object objNewDocType = Word.WdNewDocumentType.wdNewBlankDocument;
-            object objNewDocTemplate = false;
 
             // Intialisation.
             m_application = new Word.ApplicationClass();

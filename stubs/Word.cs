@@ -7,7 +7,6 @@ using WeCantSpell.Hunspell;
 namespace Microsoft.Office.Interop.Word
 {
     public enum WdAlertLevel { wdAlertsNone = 0 }
-    public enum WdNewDocumentType { wdNewBlankDocument = 0 }
     public enum WdSaveOptions { wdDoNotSaveChanges = 0 }
 
     public class ApplicationClass
